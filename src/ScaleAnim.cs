@@ -1,0 +1,17 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Has no behaviour; its Start method does nothing.
+/// </summary>
+public class ScaleAnim : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	
+	}
+	
+	
+	
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Has no behaviour; its Start method does nothing.
+/// </summary>
+public class ScaleAnimHand : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	
+	
+}
