@@ -9,7 +9,7 @@ public class GameManager : MonoBehaviour
 	public GameObject destinationPath;
 	public GameObject playerObject;
 	/// <summary>
-	/// Statics survive scene reloads, so enemyValue is reset to -1 in Start.
+	/// Statics survive scene reloads, so enemyValue and the two flags are reset in Start.
 	/// </summary>
 	public static int enemyValue=-1;
 	public static bool isAttackDone;
@@ -29,6 +29,8 @@ public class GameManager : MonoBehaviour
     IEnumerator Start()
 	{
 		enemyValue=-1;
+		isAttackDone=false;
+		isSniffed=false;
 		UIManager = GameObject.FindGameObjectWithTag ("UIManager").GetComponent<UIManagerObject> ();
 		currentLevel=PrefsManager.GetCurrentLevel();
 		
@@ -58,13 +60,13 @@ public class GameManager : MonoBehaviour
    
 	public void OnAttackEvent () 
 	{
-		
+		isAttackDone=true;
 
 
 	}
 	public void OnSniffEvent ()
     {
-		
+		isSniffed=true;
 
     }
 	void ShowBarkTutorial()

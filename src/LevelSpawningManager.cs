@@ -9,8 +9,8 @@ public class LevelSpawningManager : MonoBehaviour
 	void Start () 
 	{
 
-		// Level 10 and any higher value go back to level 1 before spawning.
-		if (PrefsManager.GetCurrentLevel() >= 10) {
+		// Any value above level 10 goes back to level 1 before spawning.
+		if (PrefsManager.GetCurrentLevel() > 10) {
 			PrefsManager.SetCurrentLevel(1);
 		}
 		if (!LevelCompleteScript.oneTimeInstantiate) 
