@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Advertisements;
-using DG.Tweening;
 
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
