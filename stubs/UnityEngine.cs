@@ -349,7 +349,6 @@ namespace UnityEngine
 		public static void Start (int buildIndex)
 		{
 			Objects.ForEach (o => o.kept = false);
-			Load (buildIndex);
 			routines.Clear ();
 			invokes.Clear ();
 			doomed.Clear ();
@@ -358,6 +357,7 @@ namespace UnityEngine
 			clock = Time.time = 0;
 			Time.timeScale = 1;
 			Quit = false;
+			Load (buildIndex);
 		}
 
 		/// <summary>Runs frames for that many seconds of unscaled time, one frame at least.</summary>
