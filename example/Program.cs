@@ -259,6 +259,7 @@ public static class Program
 		drive.controls = Make ("Controls", hud);
 
 		GameObject player = Make ("Player", tag: "Player");
+		player.transform.position = new Vector3 (0, 0, -10);
 		PlayerController dog = Trigger<PlayerController> (player);
 		dog.policeMan = Make ("PoliceMan", player, active: false);
 		player.AddComponent<Animator> ();

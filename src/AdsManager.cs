@@ -112,6 +112,9 @@ public class AdsManager : MonoBehaviour
 			appId = androidAdmobTestAppId;
 		else
 			appId = androidAdmobAppId;
+#if UNITY_IOS
+		appId = isTestMode ? iosAdmobTestAppId : iosAdmobAppId;
+#endif
 		MobileAds.Initialize(appId);
 
 		RequestBanner();
@@ -127,7 +130,7 @@ public class AdsManager : MonoBehaviour
         {
             AppLovin.SetSdkKey(SDK_KEY);
             AppLovin.InitializeSdk();
-            AppLovin.SetTestAdsEnabled("true");
+            AppLovin.SetTestAdsEnabled(isTestMode ? "true" : "false");
             // AppLovin events are delivered by this name and handled in onAppLovinEventReceived.
             AppLovin.SetUnityAdListener("AdsManager");
             AppLovin.PreloadInterstitial();
@@ -192,6 +195,10 @@ public class AdsManager : MonoBehaviour
 			adUnitCustomBanner1 = androidAdmobCustom1;
 			adUnitCustomBanner2 = androidAdmobCustom2;
         }
+#if UNITY_IOS
+		// iOS has a single banner unit, used by all three banners.
+		adUnitIdBanner = adUnitCustomBanner1 = adUnitCustomBanner2 = isTestMode ? iosAdmobTestBanner : iosAdmobBanner;
+#endif
 
      
         // Destroy Rectangle Banner
@@ -221,6 +228,8 @@ public class AdsManager : MonoBehaviour
 		customBanner1.LoadAd(CreateAdRequest());
 
 
+        // Destroy Custom Banner 2
+        if (customBanner2 != null) customBanner2.Destroy();
         AdSize customSizeBanner2 = new AdSize(250, 50); // width, height
         customBanner2 = new BannerView(adUnitCustomBanner2, customSizeBanner2, AdPosition.TopRight);
         customBanner2.OnAdLoaded += this.HandleAdLoaded;
@@ -360,6 +369,9 @@ public class AdsManager : MonoBehaviour
 			adUnitIdInterstitial = androidAdmobTestInterstitial;
 		else
 			adUnitIdInterstitial = androidAdmobInterstitial;
+#if UNITY_IOS
+		adUnitIdInterstitial = isTestMode ? iosAdmobTestInterstitial : iosAdmobInterstitial;
+#endif
 		
 		// Clean up interstitial before using it
 		if (interstitial != null) interstitial.Destroy();
@@ -380,7 +392,11 @@ public class AdsManager : MonoBehaviour
 
 	public void RequestUnityAd()
 	{
-		Advertisement.Initialize(androidUnityId, true);
+#if UNITY_IOS
+		Advertisement.Initialize(iosUnityId, isTestMode);
+#else
+		Advertisement.Initialize(androidUnityId, isTestMode);
+#endif
 	}
 	#endregion
 
@@ -600,11 +616,12 @@ public class AdsManager : MonoBehaviour
             AppLovin.PreloadInterstitial();
         }
 
-        if (ev.Contains("REWARD"))
+        if (ev.Contains("REWARDAPPROVED"))
         {
-            // Any event containing REWARD counts as an earned reward for listeners.
+            // Only an approved reward counts as earned for listeners; rejected, over-quota and
+            // failed reward events grant nothing.
             OnVideoFinish();
-            if (ev.Equals("REWARDAPPROVEDINFO"))
+            if (ev.Contains("REWARDAPPROVEDINFO"))
             {
                 char[] delimit = { '|' };
                 string[] split = ev.Split(delimit);

@@ -205,6 +205,7 @@ public void OnBackPressed()
 	{
 		dogSelectionCanvas.SetActive (true);
 		menuCanvas.SetActive (false);
+		selectedDogValue = 0;
 		ShowDog (0);
 		SoundManager.Instance.PlayOneShotSounds(SoundManager.Instance.click);
 		AdsManager.instance.HideRectangleBanner();

@@ -35,6 +35,7 @@ public class GameManager : MonoBehaviour
 		currentLevel=PrefsManager.GetCurrentLevel();
 		
          playerObject = GameObject.FindGameObjectWithTag ("Player");
+		playerPosition = playerObject.transform.position;
 			
 		
           

@@ -17,12 +17,12 @@ public class SecretBag : MonoBehaviour {
 
 
 		if (SecretOne == false && GameManager.isSniffed == true) {
-			new WaitForSeconds (0.3f);
+			yield return new WaitForSeconds (0.3f);
 			Destroy (this.gameObject);
 			checkBag=true;
 			StopCoroutine (SniffFunctionality ());
 		} else if (SecretOne == true && GameManager.isSniffed == true) {
-			new WaitForSeconds (0.3f);
+			yield return new WaitForSeconds (0.3f);
 			Destroy (this.gameObject);
 			checkBag=true;
 			StopCoroutine (SniffFunctionality ());

@@ -149,6 +149,16 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
+	public void RespawnPutsThePlayerBackWhereTheLevelStarted ()
+	{
+		Play (1);
+		Vector3 start = GameObject.Find ("Player").transform.position;
+		GameObject.Find ("Player").transform.position = new Vector3 (30, 0, 30);
+		Do ("click GameManager RespawnPlayer");
+		Assert.Equal (start, GameObject.Find ("Player").transform.position);
+	}
+
+	[Fact]
 	public void APlayerAlreadyDrivingStaysInTheVehicleWhenItDies ()
 	{
 		Play (1);

@@ -101,6 +101,8 @@ public class MenuTests : GameTest
 		Assert.Equal ("You Get Rewarded $500.", Get<Text> ("Message").text);
 		Do ("click AdsManager PreloadOrShowRewardedInterstitial");
 		Assert.Equal (1000, PrefsManager.GetCoinsValue ());
+		Program.Named ("AdsManager").SendMessage ("onAppLovinEventReceived", "REWARDREJECTED");
+		Assert.Equal (1000, PrefsManager.GetCoinsValue ());
 	}
 
 	[Fact]
