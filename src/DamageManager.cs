@@ -67,9 +67,7 @@ public class DamageManager : MonoBehaviour
         if (HealthBar)
         {
             // Float division gives a fractional fill, for example 30 of 100 hp gives 0.3.
-            float current = (float)hp;
-            float max = (float)HP;
-            HealthBar.fillAmount = current / max;
+            HealthBar.fillAmount = (float)hp / HP;
         }
     }
 
