@@ -29,7 +29,6 @@ public GameObject[] AllLevls;
 
 	public Text coinText;
 	private bool isReadyForPurchase;
-	int coinValue;
 	/// <summary>
 	/// The dog currently shown, which is the one UnlockDog tries to buy.
 	/// </summary>
@@ -281,9 +280,8 @@ public void OnBackPressed()
 			lockSprite.SetActive (false);
 			Play.SetActive (true);
 
-			coinValue = PrefsManager.GetCoinsValue () - dogVal;
-			PrefsManager.SetCoinsValue (coinValue);
-			coinText.text = coinValue + "";
+			PrefsManager.SetCoinsValue (PrefsManager.GetCoinsValue () - dogVal);
+			coinText.text = PrefsManager.GetCoinsValue () + "";
 			textPannel.GetComponentInChildren<Text> ().text = "congratulation perchase successfully.";
 			textPannel.SetActive (true);
 			Invoke("OffPannel",1.5f);
