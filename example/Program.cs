@@ -1,4 +1,4 @@
-// The start: a console host that does the engine's part and no more. It builds the menu (build index 1)
+// A console host that does the engine's part and no more. It builds the menu (build index 1)
 // and the gameplay scene (build index 2) in code, from the scripts' fields and tag lookups, with blank
 // placeholders for art; loads the menu; and reads commands from standard input, running frames between them.
 using System;

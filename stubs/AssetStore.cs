@@ -7,5 +7,5 @@ public class TweenScale : Behaviour { }
 public class bl_MiniMapItem : MonoBehaviour
 {
 	/// <summary>Removes the marker.</summary>
-	public void DestroyItem (bool inmediate) { Destroy (this); }
+	public void DestroyItem (bool immediate) { Destroy (this); }
 }

@@ -330,7 +330,7 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Field, AllowMultiple = true)]
 	public class SpaceAttribute : Attribute { public SpaceAttribute (float height) { } }
 
-	/// <summary>Host-side entry, not Unity API: the start and the tests register the scene builder of
+	/// <summary>Host-side entry, not Unity API: the example and the tests register the scene builder of
 	/// each build index, start the game and run frames.</summary>
 	public static class Host
 	{

@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts the game as the start program does, with PlayerPrefs cleared, and drives it with the
-/// start's commands.
+/// Each test starts the game as the example program does, with PlayerPrefs cleared, and drives it with the
+/// example's commands.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
